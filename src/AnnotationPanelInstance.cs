@@ -282,6 +282,8 @@ namespace Diva.Interface
             _annotation_panel_dictionary.Add(WidgetType.TransferFunction2F, _transfer_function_2f_panel_instance);
             _annotation_panel_dictionary.Add(WidgetType.VoxelLearning, _voxel_learning_panel_instance);
             _annotation_panel_dictionary.Add(WidgetType.Volumetry, _volumetry_panel_instance);
+            foreach (AnnotationPanel annotation_panel in new HashSet<AnnotationPanel>(_annotation_panel_dictionary.Values))
+                annotation_panel.Initialize();
 
             #region Animations
             // Only children active at Awake receive a CrossFade, so items shown later are not

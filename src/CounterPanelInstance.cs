@@ -69,14 +69,13 @@ namespace Diva.Interface
             for (int i = 0; i < counter_data._counts.Length; i++)
             {
                 float counter_dimension = 0;
+                int number = 0;
                 //? For each count
                 for (int j = 0; j < counter_data._counts[i].Length; j++)
                 {
                     // Counts must have no more colour groups than LABEL_COLORS and
                     // _color_gameobjects, or indexing throws.
                     Vector3 vector = counter_data._counts[i][j];
-                    // A repeated point is skipped, but j still advances, so numbers after it skip
-                    // a value: points A, A, B number 1 and 3.
                     if(independent_counts[i].Contains(vector))
                         continue;
 
@@ -86,7 +85,7 @@ namespace Diva.Interface
                     //? Sets: number (for this group of colors), color index, toggle group,
                     //? and parent as the corresponding color object (to categorize the counts by color)
                     CountEntryInstance count_entry = count_entry_instance.GetComponent<CountEntryInstance>();
-                    count_entry.SetEntry(j + 1, i, vector, _toggle_group, _color_gameobjects[i].transform);
+                    count_entry.SetEntry(++number, i, vector, _toggle_group, _color_gameobjects[i].transform);
                     count_entry.OnCountDelete += CounterDelete;
 
                     // Heights add up only for created rows, so a colour with no counts shrinks to
