@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
+using System.Threading;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
@@ -29,7 +31,10 @@ namespace Example
             _panel._filters_panel_instance.OnFilterApply += filter => Console.WriteLine($"event: OnFilterApply {filter}");
             _panel._filters_panel_instance.OnFilterReset += () => Console.WriteLine("event: OnFilterReset");
             foreach (ChannelClickEventEmitter emitter in _emitters)
+            {
                 emitter.OnPointerClickEvent += (event_data, channel) => Console.WriteLine($"event: OnPointerClickEvent channel {channel}");
+                emitter.OnSaveChannel += channel => Console.WriteLine($"event: OnSaveChannel {channel}");
+            }
             DesktopInterfaceEvents.ResetVolumeEvent.AddListener(() => Console.WriteLine("event: ResetVolumeEvent"));
             DesktopInterfaceEvents.LaunchSummaryEvent.AddListener(() => Console.WriteLine("event: LaunchSummaryEvent"));
 
@@ -80,6 +85,8 @@ namespace Example
                 case "channel":
                     ChannelClickEventEmitter emitter = _emitters[int.Parse(words[1])];
                     emitter.OnPointerDown(new PointerEventData());
+                    if (words.Length > 2)
+                        Thread.Sleep(TimeSpan.FromSeconds(double.Parse(words[2], CultureInfo.InvariantCulture)));
                     emitter.OnPointerUp(new PointerEventData());
                     break;
                 default: throw new FormatException("no such command");
