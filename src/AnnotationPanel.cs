@@ -16,7 +16,7 @@ namespace Diva.Interface
     public class AnnotationPanel : MonoBehaviour
     {
         public Vector2 _panel_size = new Vector2(700.0f, 300.0f);
-        public WidgetType _widget_type = new WidgetType();
+        public WidgetType _widget_type;
         public AnnotationData _annotation_data = null;
         public virtual void Initialize() { }
         public virtual void UpdateData(System.Object data) { }

@@ -11,7 +11,7 @@ namespace Diva.Interface
     /// </summary>
     public class FiltersEntryInstance : MonoBehaviour
     {
-        FeatureType _filter_type = new FeatureType();
+        FeatureType _filter_type;
 
         public Toggle _toggle;
         public Text _feature_label;
